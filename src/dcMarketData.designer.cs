@@ -354,4 +354,116 @@ public partial class Category : INotifyPropertyChanging, INotifyPropertyChanged
 		}
 	}
 }
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Items")]
+public partial class Item
+{
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+	public int Id { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="NVarChar(100)")]
+	public string Name { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Money")]
+	public System.Nullable<decimal> Price { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Bit")]
+	public System.Nullable<bool> Active { get; set; }
+}
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Included")]
+public partial class Included
+{
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+	public int Id { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int ItemId { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int IncludedId { get; set; }
+}
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Related")]
+public partial class Related
+{
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+	public int Id { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int ItemId { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int RelatedId { get; set; }
+}
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.States")]
+public partial class State
+{
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+	public int Id { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="NVarChar(50)")]
+	public string Name { get; set; }
+}
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Countries")]
+public partial class Country
+{
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+	public int Id { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="NVarChar(50)")]
+	public string Name { get; set; }
+}
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Purchasing")]
+public partial class Purchasing
+{
+	[global::System.Data.Linq.Mapping.ColumnAttribute(AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+	public int Id { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int MemberID { get; set; }
+}
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.PurchasingItems")]
+public partial class PurchasingItem
+{
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+	public int Id { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int PurchId { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int ItemId { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int Quantity { get; set; }
+}
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.vOrderItems")]
+public partial class vOrderItem
+{
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int PurchId { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int ItemId { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="NVarChar(100)")]
+	public string Name { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL")]
+	public int Quantity { get; set; }
+	
+	[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Money")]
+	public System.Nullable<decimal> Price { get; set; }
+}
+
+[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.aspnet_Membership")]
+public partial class aspnet_Membership
+{
+}
 #pragma warning restore 1591

@@ -232,6 +232,42 @@ public class mItem
     public List<Item> Related { get; set; }
 }
 
+public class mError
+{
+    public mError(string error)
+    {
+        Error = error;
+    }
+
+    public string Error { get; set; }
+
+    public string GetJson()
+    {
+        return new JavaScriptSerializer().Serialize(this);
+    }
+}
+
+public class mCategory
+{
+    public int Id { get; set; }
+    public int parent { get; set; }
+    public string name { get; set; }
+    public int sort { get; set; }
+    public List<mCategory> children { get; set; }
+}
+
+public class mOrder
+{
+    public Purchasing Cart { get; set; }
+    public List<vOrderItem> OrderItems { get; set; }
+}
+
+public class mOrderToAdd
+{
+    public Purchasing Cart { get; set; }
+    public List<PurchasingItem> CartItems { get; set; }
+}
+
 public class appCategoriesTree
 {
     private dcMarketDataContext dc;
@@ -279,5 +315,25 @@ public class appCategoriesTree
             
         }catch { }
         return obj;
+    }
+}
+
+public class appItem
+{
+    private dcMarketDataContext dc;
+    private mItem item;
+
+    public appItem(int itemID)
+    {
+        dc = new dcMarketDataContext();
+        item = new mItem();
+        item.Info = dc.Items.Where(it => it.Id == itemID).First();
+        item.Included = dc.Includeds.Where(it => it.ItemId == itemID).Join(dc.Items, it => it.IncludedId, o => o.Id, (it, o) => o).ToList();
+        item.Related = dc.Relateds.Where(it => it.ItemId == itemID).Join(dc.Items, it => it.RelatedId, o => o.Id, (it, o) => o).ToList();
+    }
+
+    public string GetJson()
+    {
+        return new JavaScriptSerializer().Serialize(item);
     }
 }
