@@ -158,10 +158,12 @@ public class wsMain : System.Web.Services.WebService
     public string SaveCart(string mId, string cartData)
     {
         string ret = "";
+        dcMarketDataContext dc = new dcMarketDataContext();
         try
         {
             int mem_id = Convert.ToInt32(mId);
-            dcMarketDataContext dc = new dcMarketDataContext();
+            dc.Connection.Open();
+            dc.Transaction = dc.Connection.BeginTransaction();
             mOrderToAdd js = new mOrderToAdd();
             mOrderToAdd itm = JsonConvert.DeserializeObject<mOrderToAdd>(cartData);
             js = itm;
@@ -177,11 +179,16 @@ public class wsMain : System.Web.Services.WebService
                 dc.PurchasingItems.InsertOnSubmit(p);
             }
             dc.SubmitChanges();
+            dc.Transaction.Commit();
             ret = pu.Id.ToString();
         }catch (Exception e)
         {
             mError m = new mError(e.Message);
             ret = m.GetJson();
+        }
+        finally
+        {
+            dc.Dispose();
         }
         return ret;
     }
@@ -305,7 +312,7 @@ public class appCategoriesTree
                 if (Children.Count > 0)
                 {
                     List<mCategory> nodes = Children.AsEnumerable()
-                        .Select(o => new mCategory { Id = o.Id, parent = o.ParentId == null ? -1 : o.ParentId.Value, name = o.Category1, sort = o.Sort.Value }).ToList();
+                        .Select(o => new mCategory { Id = o.Id, parent = o.ParentId == null ? -1 : o.ParentId.Value, name = o.Category1, sort = o.Sort ?? 0 }).ToList();
                     obj = nodes;
                     foreach (mCategory node in nodes)
                     {

@@ -68,13 +68,13 @@ public class wsMainTests
     {
         Category drinks = new Category { Category1 = "Drinks", Sort = 2 };
         Insert(new dcMarketDataContext(), drinks, new Category { Category1 = "Food", Sort = 1 }, new Category { Sort = 0 });
-        Insert(new dcMarketDataContext(), new Category { ParentId = drinks.Id, Category1 = "Tea", Sort = 1 });
+        Insert(new dcMarketDataContext(), new Category { ParentId = drinks.Id, Category1 = "Tea", Sort = 1 }, new Category { ParentId = drinks.Id, Category1 = "Milk" });
 
         JArray roots = JArray.Parse(ws.GetCategories());
 
         Assert.Equal(new[] { "Food", "Drinks" }, Names(roots, "name"));
         Assert.Equal(-1, (int)roots[1]["parent"]);
-        Assert.Equal(new[] { "Tea" }, Names(roots[1]["children"], "name"));
+        Assert.Equal(new[] { "Milk", "Tea" }, Names(roots[1]["children"], "name"));
         Assert.Equal(drinks.Id, (int)roots[1]["children"][0]["parent"]);
     }
 
@@ -97,6 +97,7 @@ public class wsMainTests
     [Fact]
     public void SaveCart_stores_the_cart_and_its_items_under_the_member()
     {
+        Assert.NotEmpty((string)JObject.Parse(ws.SaveCart("7", "{\"Cart\":{}}"))["Error"]);
         string id = ws.SaveCart("7", "{\"Cart\":{},\"CartItems\":[{\"ItemId\":3,\"Quantity\":2},{\"ItemId\":5,\"Quantity\":1}]}");
 
         dcMarketDataContext dc = new dcMarketDataContext();
