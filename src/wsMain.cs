@@ -164,15 +164,13 @@ public class wsMain : System.Web.Services.WebService
             int mem_id = Convert.ToInt32(mId);
             dc.Connection.Open();
             dc.Transaction = dc.Connection.BeginTransaction();
-            mOrderToAdd js = new mOrderToAdd();
-            mOrderToAdd itm = JsonConvert.DeserializeObject<mOrderToAdd>(cartData);
-            js = itm;
-            Purchasing pu = js.Cart;
+            mOrderToAdd order = JsonConvert.DeserializeObject<mOrderToAdd>(cartData);
+            Purchasing pu = order.Cart;
             pu.MemberID = mem_id;
             dc.Purchasings.InsertOnSubmit(pu);
             dc.SubmitChanges();
 
-            List<PurchasingItem> pus = js.CartItems;
+            List<PurchasingItem> pus = order.CartItems;
             foreach (PurchasingItem p in pus)
             {
                 p.PurchId = pu.Id;
